@@ -2,7 +2,6 @@ using System;
 using LuaInterface;
 using UObject = UnityEngine.Object;
 using UnityEngine.UI;
-using Spine;
 /// <summary>
 /// Registers EasyTouch's SwipeDirection as a Lua enum table and installs its type-check and push
 /// hooks.
