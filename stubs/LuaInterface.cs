@@ -73,7 +73,7 @@ return wrap, class";
         internal readonly Lua lua;
         // Each C# function that Lua can call, by the index that its closure holds.
         readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
-        // The objects that Lua holds, by the handle that their userdata holds.
+        // The objects that Lua holds, by the handle that their userdata holds; kept while the state lives.
         readonly List<object> objects = new List<object>();
         readonly Dictionary<object, int> handles = new Dictionary<object, int>();
         // The registry reference of each registered type's class table.

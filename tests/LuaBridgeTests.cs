@@ -16,7 +16,7 @@ public class LuaBridgeTests : EngineTest
             RedirectStandardError = true,
         };
         using Process example = Process.Start(start);
-        var errors = example.StandardError.ReadToEndAsync();
+        _ = example.StandardError.ReadToEndAsync();
         string output = example.StandardOutput.ReadToEnd();
         example.WaitForExit();
 
@@ -86,6 +86,7 @@ public class LuaBridgeTests : EngineTest
             fails("string expected", function() GameSDK.workdir = {} end)
             assert(map.Width == 4 and map.Height == 3)
             assert(map:FindWay(0, 0, 3, 2))
+            assert(coroutine.wrap(function() return map.Width, pcall(map.FindWay, 1) end)() == 4)
             """);
     }
 }
