@@ -52,17 +52,15 @@ local function class(base)
     if not s then error('field or property ' .. tostring(k) .. ' does not exist or is read-only', 2) end
     return s(o, v)
   end
-  c.__index = function(o, k)
+  -- A getter takes the object, or nothing on the class table.
+  local function index(k, ...)
     local g = find(c, k, '.get')
-    if g then return g(o) end
+    if g then return g(...) end
     return find(c, k)
   end
+  c.__index = function(o, k) return index(k, o) end
   c.__newindex = set
-  return setmetatable(c, {__newindex = set, __index = function(_, k)
-    local g = find(c, k, '.get')
-    if g then return g() end
-    return find(c, k)
-  end})
+  return setmetatable(c, {__newindex = set, __index = function(_, k) return index(k) end})
 end
 return wrap, class";
 
