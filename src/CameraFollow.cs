@@ -190,11 +190,11 @@ public sealed class CameraFollow : MonoBehaviour
     public void SyncImmediate()
     {
         if (target == null) return;
-        transform.position = target.position + offsetWorld;
         activeLerp = 1;
         CameraTransform t = transforms[transformIndex];
         activeTransform.SetData(t);
         SyncRotation();
+        transform.position = target.position + offsetWorld;
         SyncFieldOfView();
     }
 
@@ -241,9 +241,12 @@ public sealed class CameraFollow : MonoBehaviour
 
     void OnChangeScene(Scene fron, Scene to)
     {
-        // Clears only the extra rotation and zoom. The preset values stay as they are.
+        // Clears only the extra rotation and zoom, and resyncs the view. The preset values stay as
+        // they are.
         rotation = 0;
         fieldOfView = 0;
+        SyncRotation();
+        SyncFieldOfView();
     }
 
     void LateUpdate()

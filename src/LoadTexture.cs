@@ -92,6 +92,7 @@ public class LoadTexture:MonoBehaviour
             transform.GetComponent<Image>().sprite = s;
 
         }
+        wr.Dispose();
     }
 
     void OnApplicationQuit()

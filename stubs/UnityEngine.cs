@@ -406,7 +406,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient http = new HttpClient();
         readonly string url;
@@ -435,6 +435,14 @@ namespace UnityEngine.Networking
                 isNetworkError = true;
             }
             return new AsyncOperation();
+        }
+
+        /// <summary>
+        /// Releases the request with its download handler.
+        /// </summary>
+        public void Dispose()
+        {
+            downloadHandler = null;
         }
     }
 

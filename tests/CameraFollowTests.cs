@@ -109,8 +109,12 @@ public class CameraFollowTests : EngineTest
         Near(new Vector3(-6.67f, 8.8f, -5.6f), follow.transform.position);
         Assert.Equal(55, camera.fieldOfView, 3);
 
+        // The rig is kept across scenes; the cleared extras reach the view at once.
+        UnityEngine.Object.DontDestroyOnLoad(follow.gameObject);
         SceneManager.LoadScene("next");
         Assert.Equal((0f, 0f), (follow.Rotation, follow.FieldOfView));
+        Assert.Equal(40, camera.fieldOfView, 3);
+        Near(new Vector3(40, 229.98f, 0), follow.transform.rotation.eulerAngles, 0.01f);
     }
 
     [Fact]
