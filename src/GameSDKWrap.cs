@@ -31,10 +31,10 @@ public class GameSDKWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			string text = ToLua.CheckString(L, 1);
-			int num = (int)LuaDLL.luaL_checknumber(L, 2);
-			int num2 = GameSDK.WinExec(text, num);
-			LuaDLL.lua_pushinteger(L, (long)num2);
+			string arg0 = ToLua.CheckString(L, 1);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 2);
+			int o = GameSDK.WinExec(arg0, arg1);
+			LuaDLL.lua_pushinteger(L, o);
 			result = 1;
 		}
 		catch (Exception e)
@@ -51,9 +51,9 @@ public class GameSDKWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			string text = ToLua.CheckString(L, 1);
-			int num = (int)LuaDLL.luaL_checknumber(L, 2);
-			GameSDK.WinExec2(text, num);
+			string arg0 = ToLua.CheckString(L, 1);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 2);
+			GameSDK.WinExec2(arg0, arg1);
 			result = 0;
 		}
 		catch (Exception e)
@@ -106,9 +106,9 @@ public class GameSDKWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object object2 = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object object3 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = object2 == object3;
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool b = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
