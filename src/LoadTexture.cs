@@ -47,17 +47,17 @@ public class LoadTexture:MonoBehaviour
         if (flag.Equals("titlePicUrl"))
         {
             // Runs every frame, so the title image keeps following whether Title1 exists.
-            GameObject titlePicUrl = GameObject.Find("PF-Title0");
+            GameObject titlePic = GameObject.Find("PF-Title0");
             GameObject PF_Title1 = GameObject.Find("Title1");
-            if(titlePicUrl!=null) {
+            if(titlePic!=null) {
                 if (PF_Title1 == null) //0宝玉按钮状态     默认状态 宝玉红包
                 {
-                    titlePicUrl.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+                    titlePic.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
                 }
                 else//1富华按钮状态
                 {
 
-                    titlePicUrl.SetActive(false);//隐藏
+                    titlePic.SetActive(false);//隐藏
                 }
             
             }
@@ -77,15 +77,11 @@ public class LoadTexture:MonoBehaviour
         wr.downloadHandler = texD1 ;
         yield return wr.Send();
 
-        int width = 275;
-        int high = 234;
-
         // On a network error the Image keeps its current sprite.
         if (wr.isNetworkError) { }
         else
         { 
-            Texture2D t2d = new Texture2D(width, high);
-            t2d = texD1.texture;
+            Texture2D t2d = texD1.texture;
             
             // The sprite spans the whole downloaded texture, with a centred pivot.
             Sprite s = Sprite.Create(t2d, new Rect(0, 0, t2d.width, t2d.height), new Vector2(0.5f, 0.5f));
