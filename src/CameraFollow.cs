@@ -239,7 +239,7 @@ public sealed class CameraFollow : MonoBehaviour
         SceneManager.activeSceneChanged -= OnChangeScene;
     }
 
-    void OnChangeScene(Scene fron, Scene to)
+    void OnChangeScene(Scene from, Scene to)
     {
         // Clears only the extra rotation and zoom, and resyncs the view. The preset values stay as
         // they are.
@@ -300,8 +300,7 @@ public sealed class CameraFollow : MonoBehaviour
         }
         else
         {
-            Vector3 tar = position;
-            tar += offsetWorld;
+            Vector3 tar = position + offsetWorld;
             Vector3 dir = tar - transform.position;
             float dis = dir.magnitude;
             // The curve is sampled at the distance, so the step scales with how far behind the
