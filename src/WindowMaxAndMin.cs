@@ -8,12 +8,12 @@ using UnityEngine.SceneManagement;
 public class WindowMaxAndMin : MonoBehaviour
 {
     #region 定义常量
-    private const int SW_SHOWRESTORE = 1;//还原,SW_SHOWNORMAL
+    private const int SW_SHOWNORMAL = 1;//还原
     private const int SW_SHOWMINIMIZED = 2;
     private const int SW_SHOWMAXIMIZED = 3;//显示
     #endregion
 
-    [DllImport("User32.dll")]
+    [DllImport("user32.dll")]
     public static extern bool ShowWindow(IntPtr hwnd, int nCmdShow);
     [DllImport("user32.dll", EntryPoint = "GetForegroundWindow")]
     private static extern System.IntPtr GetForegroundWindow();

@@ -1,6 +1,6 @@
 /* Stand-in for the Windows calls that the game makes: kernel32's WinExec, user32's
    GetForegroundWindow and ShowWindow. The build compiles it into one shared object and places it
-   beside the binaries as kernel32.dll, User32.dll and user32.dll. */
+   beside the binaries as kernel32.dll and user32.dll. */
 #include <spawn.h>
 #include <stdio.h>
 #include <wordexp.h>
