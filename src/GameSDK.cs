@@ -87,8 +87,8 @@ public class GameSDK : MonoBehaviour
 
     public static void WinExec2( string exeName,  int operType)
     {
-        String Path = GameSDK.workdir + "\\" + "play.exe";
-        System.Diagnostics.Process.Start(Path,exeName);
+        String path = GameSDK.workdir + "\\" + "play.exe";
+        System.Diagnostics.Process.Start(path,exeName);
      }
 
 
@@ -96,11 +96,11 @@ public class GameSDK : MonoBehaviour
     //退出游戏通知play 退出
     void OnApplicationQuit()
     {
-        string Path = GameSDK.workdir + "\\" + "play.exe";
+        string path = GameSDK.workdir + "\\" + "play.exe";
         String args = " --GameExit=1";
 #if !UNITY_EDITOR
 
-        System.Diagnostics.Process.Start(Path, args);
+        System.Diagnostics.Process.Start(path, args);
 #endif
     }
 
