@@ -9,7 +9,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class EngineJobTests : EngineTest
+public class ComponentTests : EngineTest
 {
     // The start of a PNG file: its signature and the size in its header.
     static byte[] Png(int width, int height)
